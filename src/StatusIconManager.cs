@@ -63,6 +63,10 @@ public class StatusIconManager : MonoBehaviour
         while(this.iconsSlots[i] != this.displayedIcons[stat]) i++;
         while(i < this.currentIconSlotIndex) {
             this.iconsSlots[i].sprite = this.iconsSlots[i+1].sprite;
+            // The stat shown in the next slot now lives in this one.
+            foreach(StatModifier.Stat movedStat in new List<StatModifier.Stat>(this.displayedIcons.Keys)) {
+                if(this.displayedIcons[movedStat] == this.iconsSlots[i+1]) this.displayedIcons[movedStat] = this.iconsSlots[i];
+            }
             i++;
         }
         this.iconsSlots[this.currentIconSlotIndex].sprite = null;
