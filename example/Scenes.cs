@@ -26,7 +26,6 @@ public static class Scenes
 
     static void Cave()
     {
-        Walking(false, new Vector3(-5, -0.18f, 0), new Vector3(0, -0.18f, 0));
         Box("Floor", 0, -1, 20, 1, false).layer = 7;
         Box("Ledge", 4, 0.5f, 4, 0.4f, false).layer = 7;
         Box("Ladder", 1.7f, 0.1f, 0.4f, 2.2f, true).AddComponent<Ladder>();
@@ -48,26 +47,27 @@ public static class Scenes
         SpriteTranslator translator = sign.AddComponent<SpriteTranslator>();
         translator.englishSprite = new Sprite { name = "Sign EN" };
         translator.frenchSprite = new Sprite { name = "Sign FR" };
+        Walking(false, new Vector3(-5, -0.18f, 0), new Vector3(0, -0.18f, 0));
     }
 
     static void RichNeighbourhood()
     {
-        Walking(true, new Vector3(0, 0, 0), new Vector3(3, 0.4f, 0));
         Door(Box("To Cave", 0, -1.5f, 1, 0.3f, true), "Cave", 0, Movements.Direction.RIGHT);
         Door(Box("Out EnragedKidHouse", 3, 1, 0.6f, 0.4f, true), "AngryKidRoom", 1, Movements.Direction.RIGHT).changeSceneOnValidate = true;
         GameObject window = Box("Window", -3, 1, 0.6f, 0.4f, true);
         window.AddComponent<DialogueManager>().dialogueName = "AngryKidWindow";
         Door(window, "AngryKidRoom", 0, Movements.Direction.RIGHT).openIfItem = "LadderRung";
+        Walking(true, new Vector3(0, 0, 0), new Vector3(3, 0.4f, 0));
     }
 
     static void AngryKidRoom()
     {
-        Walking(false, new Vector3(-2, -0.18f, 0), new Vector3(-4, -0.18f, 0));
         Box("Floor", 0, -1, 20, 1, false).layer = 7;
         Box("Angry kid", 2, -0.2f, 1, 0.8f, true).AddComponent<StartFight>().foesNames.Add("Angry kid");
         SceneChanger door = Door(Box("Out AngryKidRoom", -5.5f, -0.2f, 1, 0.8f, true), "RichNeighbourhood", 1, Movements.Direction.DOWN);
         door.changeSceneOnValidate = true;
         door.unlockDoor = "RichNeighbourhood - Out EnragedKidHouse";
+        Walking(false, new Vector3(-2, -0.18f, 0), new Vector3(-4, -0.18f, 0));
     }
 
     static void Fight()

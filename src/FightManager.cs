@@ -53,6 +53,10 @@ public class FightManager : MonoBehaviour {
     fighters.AddRange(foes);
     while(true) {
       foreach(Fighter fighter in fighters) {
+        if(!this.players.Exists(player => player.hp > 0) || !foes.Exists(target => target.hp > 0)) {
+          SceneChanger.GetBackFromFight();
+          yield break;
+        }
         if(fighter.hp <= 0) continue;
         Fighter.SkillInfos skillInfos;
         if(fighter is Foe foe) {
@@ -63,10 +67,6 @@ public class FightManager : MonoBehaviour {
           skillInfos = new Fighter.SkillInfos("Attack", new List<Player>(), new List<Foe> { foes.Find(target => target.hp > 0) });
         }
         yield return UseSkill(fighter, skillInfos);
-        if(!this.players.Exists(player => player.hp > 0) || !foes.Exists(target => target.hp > 0)) {
-          SceneChanger.GetBackFromFight();
-          yield break;
-        }
       }
     }
   }

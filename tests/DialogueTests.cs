@@ -20,10 +20,16 @@ public class DialogueTests : GameTest
         Run("RightArrow 10");
         AssertAt(-3, -0.18f);
 
+        // A spot built after the dialogue box takes the press in the other order.
+        GameObject insects = new GameObject("Insects");
+        insects.AddComponent<BoxCollider2D>().isTrigger = true;
+        insects.AddComponent<DialogueManager>().dialogueName = "HopliaCoeruleas";
         Settings.language = Settings.Language.English;
+        PlaceAt(0, -0.18f);
         Run("Return\nReturn");
-        Assert.Contains("*This heap only gets bigger with each Kabuto outing.*", Program.Screen());
-        Run("Return\nReturn");
+        Assert.Contains("*I'd need a jar to capture a few.*", Program.Screen());
+        Run("Return");
+        Assert.DoesNotContain("Mushi", Program.Screen());
     }
 
     [Fact]
