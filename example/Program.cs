@@ -73,6 +73,7 @@ public static class Program
         Movements player = UnityEngine.Object.FindObjectOfType<Movements>();
         if (player != null)
             screen.Append($" | player ({player.transform.position.x:0.00}, {player.transform.position.y:0.00}) facing {Movements.GetCurrentDirection()}");
+        if (Camera.main != null) screen.Append($" | zoom {Camera.main.orthographicSize:0.00}");
         screen.Append(" | items: " + string.Join(", ", ItemsManager.items.Select(item => item.name)));
         FightManager fight = UnityEngine.Object.FindObjectOfType<FightManager>();
         if (fight != null)
