@@ -22,8 +22,9 @@ public class SerializationManager
     /// </summary>
     public static object Load(string saveName)
     {
-        if (!File.Exists(GetPath(saveName))) return null;
-        using (FileStream file = File.OpenRead(GetPath(saveName)))
+        string path = GetPath(saveName);
+        if (!File.Exists(path)) return null;
+        using (FileStream file = File.OpenRead(path))
         {
             return GetBinaryFormatter().Deserialize(file);
         }
