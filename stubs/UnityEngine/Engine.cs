@@ -31,7 +31,7 @@ namespace UnityEngine
             SendAll("Update");
             foreach (Coroutine coroutine in coroutines.ToList())
             {
-                if (coroutine.owner.destroyed || !coroutine.owner.gameObject.activeSelf) coroutines.Remove(coroutine);
+                if (!coroutine.owner.gameObject.activeSelf) coroutines.Remove(coroutine);
                 else if (coroutine.resumeFrame <= Time.frameCount && !coroutine.Advance()) coroutines.Remove(coroutine);
             }
             SceneManager.LoadPending();
@@ -44,7 +44,7 @@ namespace UnityEngine
         static void SendAll(string message)
         {
             foreach (MonoBehaviour behaviour in Behaviours())
-                if (behaviour.started && !behaviour.destroyed && behaviour.gameObject.activeSelf) behaviour.Send(message);
+                if (behaviour.started && behaviour.gameObject.activeSelf) behaviour.Send(message);
         }
     }
 
