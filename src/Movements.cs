@@ -164,7 +164,7 @@ public class Movements : MonoBehaviour
             // Climbing starts only on up or down input; after that, ClimbMovements runs every step
             // while canClimb holds.
             if (!isClimbing && (Input.GetKey(Controls.up) || Input.GetKey(Controls.down))) this.StartClimbing();
-            else this.ClimbMovements();
+            else if (isClimbing) this.ClimbMovements();
         }
         else if (isClimbing) this.StopClimbing();
     }

@@ -10,6 +10,7 @@ public class StartFight : MonoBehaviour
 {
     private List<Foe> foes = new List<Foe>();
     public List<string> foesNames;
+    private bool isLoadingFight = false;
 
     private void Start() {
         foreach(string foeName in foesNames) {
@@ -53,8 +54,9 @@ public class StartFight : MonoBehaviour
     {
         if (collision.gameObject.GetComponent<Movements>() != null)
         {
-            if (Input.GetKey(Controls.validate))
+            if (Input.GetKey(Controls.validate) && !isLoadingFight)
             {
+                isLoadingFight = true;
                 LoadFightScene();
             }
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -9,9 +10,10 @@ public class FightTests : GameTest
     {
         Load("AngryKidRoom");
         PlaceAt(2, -0.18f);
-        Run("Return");
-        Assert.NotNull(GameObject.Find("fight start animation_0(Clone)"));
-        Run("wait 1");
+        AnimationCounter counter = new GameObject("Counter").AddComponent<AnimationCounter>();
+        // Held over two steps, the key starts one fight only.
+        Run("Return 2");
+        Assert.Equal(1, counter.most);
         Assert.Equal("Fight", Scene);
         Assert.Equal("Angry kid", Assert.Single(FightManager.foes).name);
     }
@@ -92,5 +94,12 @@ public class FightTests : GameTest
         Assert.Equal("La défense de Mushi baisse", Translate.GetBuffAction(new FightManager.BuffInfo("Mushi", StatModifier.Stat.DEFENSE, -1)));
         Settings.language = Settings.Language.English;
         Assert.Equal("Kabuto's attack rises sharply", Translate.GetBuffAction(new FightManager.BuffInfo("Kabuto", StatModifier.Stat.ATTACK, 2)));
+    }
+
+    // Notes the most fight start animations shown at once.
+    class AnimationCounter : MonoBehaviour
+    {
+        public int most;
+        void Update() => most = System.Math.Max(most, FindObjectsOfType<Animator>().Count(animator => animator.gameObject.name == "fight start animation_0(Clone)"));
     }
 }

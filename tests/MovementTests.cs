@@ -28,6 +28,9 @@ public class MovementTests : GameTest
     {
         Load("Cave");
         PlaceAt(1.6f, -0.18f);
+        // Walking through the ladder without up or down keeps the walk.
+        Run("RightArrow 1");
+        Assert.True(Player.GetComponent<Animator>().GetBool("isWalking"));
         Run("UpArrow 11");
         AssertAt(1.7f, 0.12f);
         Assert.Equal(0, Player.GetComponent<Rigidbody2D>().gravityScale);
