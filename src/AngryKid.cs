@@ -21,19 +21,17 @@ public class AngryKid : Foe
   override public Fighter.SkillInfos ChooseSkill(List<Player> players, List<Foe> foes) {
     if(this.usedSkills.Count < 1) {
       this.usedSkills.Add("Mercy");
-      string skillName = "Mercy";
       List<Player> targetedPlayers = new List<Player>();
       targetedPlayers.Add(Foe.GetPlayerWithHighestAttack(players));
       List<Foe> targetedFoes = new List<Foe>();
-      return new Fighter.SkillInfos(skillName, targetedPlayers, targetedFoes);
+      return new Fighter.SkillInfos("Mercy", targetedPlayers, targetedFoes);
     }
     else if(this.statModifiers[StatModifier.Stat.ATTACK].stage < 1) {
       this.usedSkills.Add("Rage");
-      string skillName = "Rage";
       List<Player> targetedPlayers = new List<Player>();
       List<Foe> targetedFoes = new List<Foe>();
       targetedFoes.Add(this);
-      return new Fighter.SkillInfos(skillName, targetedPlayers, targetedFoes);
+      return new Fighter.SkillInfos("Rage", targetedPlayers, targetedFoes);
     }
     else {
       return new Fighter.SkillInfos("FPS shoots", players, new List<Foe>());
