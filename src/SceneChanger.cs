@@ -34,7 +34,7 @@ public class SceneChanger : MonoBehaviour
     {
         // An item-gated door does nothing until its item is owned; then a finished dialogue named
         // after the item plus "Open" triggers the scene change.
-        if (!(openIfItem == "")){
+        if (openIfItem != ""){
             if (!ItemsManager.HasItem(openIfItem)){
                 return;
             }
