@@ -7,12 +7,12 @@ public class Collectable: MonoBehaviour
     /// Names of looted objects. Being static, the list outlives scene reloads, and Start hides any
     /// object whose name is in it, so item names must be unique.
     /// </summary>
-    private static List<string> isCollected = new List<string>();
+    private static List<string> collectedNames = new List<string>();
 
     private bool canCollect = false;
 
     void Start() {
-        if(isCollected.Contains(this.gameObject.name)) this.gameObject.SetActive(false);
+        if(collectedNames.Contains(this.gameObject.name)) this.gameObject.SetActive(false);
     }
     void Update()
     {
@@ -25,7 +25,7 @@ public class Collectable: MonoBehaviour
 
     private void Loot() {
         this.gameObject.SetActive(false);
-        isCollected.Add(this.gameObject.name);
+        collectedNames.Add(this.gameObject.name);
         // The item takes the GameObject's name, which HasItem later matches.
         ItemsManager.items.Add(new Item(this.gameObject.name));
     }
